@@ -1,5 +1,6 @@
 // Stand-in for WCF RIA Services' client (System.ServiceModel.DomainServices.Client), which no package registry
-// serves: only what the client project calls. A load is one GET to the service, answered in XML.
+// serves: only what the client project calls. A load is one GET to the service, answered in XML, and completes
+// on the Silverlight dispatcher.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,6 +9,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Windows;
 using System.Xml.Linq;
 
 namespace System.ServiceModel.DomainServices.Client
@@ -49,25 +51,28 @@ namespace System.ServiceModel.DomainServices.Client
         public LoadOperation<TEntity> Load<TEntity>(EntityQuery<TEntity> query, Action<LoadOperation<TEntity>> callback, object userState) where TEntity : Entity
         {
             LoadOperation<TEntity> operation = new LoadOperation<TEntity>();
-            try
+            System.Windows.Deployment.Current.Dispatcher.BeginInvoke(delegate
             {
-                QueryResult<TEntity> result = this.domainClient.Query(query);
-                EntitySet<TEntity> entitySet = this.EntityContainer.GetEntitySet<TEntity>();
-                operation.Entities = result.RootResults.Select(entitySet.Merge).ToList();
-                operation.TotalEntityCount = query.IncludeTotalCount ? result.TotalCount : -1;
-            }
-            catch (Exception e)
-            {
-                operation.Error = e;
-            }
-            if (callback != null)
-            {
-                callback(operation);
-            }
-            if (operation.Error != null && !operation.IsErrorHandled)
-            {
-                throw operation.Error;
-            }
+                try
+                {
+                    QueryResult<TEntity> result = this.domainClient.Query(query);
+                    EntitySet<TEntity> entitySet = this.EntityContainer.GetEntitySet<TEntity>();
+                    operation.Entities = result.RootResults.Select(entitySet.Merge).ToList();
+                    operation.TotalEntityCount = query.IncludeTotalCount ? result.TotalCount : -1;
+                }
+                catch (Exception e)
+                {
+                    operation.Error = e;
+                }
+                if (callback != null)
+                {
+                    callback(operation);
+                }
+                if (operation.Error != null && !operation.IsErrorHandled)
+                {
+                    throw operation.Error;
+                }
+            });
             return operation;
         }
     }
@@ -79,12 +84,18 @@ namespace System.ServiceModel.DomainServices.Client
 
     public class WebDomainClient<TContract> : DomainClient where TContract : class
     {
+        private readonly Uri serviceUri;
+
         public WebDomainClient(Uri serviceUri)
         {
-            this.ServiceUri = serviceUri;
+            this.serviceUri = serviceUri;
         }
 
-        public Uri ServiceUri { get; private set; }
+        // A relative service URI is resolved against the Silverlight application's address.
+        public Uri ServiceUri
+        {
+            get { return this.serviceUri.IsAbsoluteUri ? this.serviceUri : new Uri(Application.Current.Host.Source, this.serviceUri); }
+        }
 
         // GET <service>/binary/<query>?<parameter>=<value>&$skip=<n>&$take=<m>
         public override QueryResult<TEntity> Query<TEntity>(EntityQuery<TEntity> query)
