@@ -17,13 +17,11 @@ namespace RDDSQueryParameterValue.Tests
         [Fact]
         public void MainPageShowsSalesRepresentativesTwoAPage()
         {
-            Database.Make();
-            DomainServiceHost host = new DomainServiceHost(typeof(RDDSQueryParameterValue.Web.DomainService1), new Uri("http://localhost:18080/"));
-            host.Open();
+            DomainServiceHost host = Database.Serve();
             try
             {
                 App app = new App();
-                app.Host.Source = new Uri("http://localhost:18080/");
+                app.Host.Source = new Uri(Database.Address);
                 app.Start();
                 MainPage page = (MainPage)app.RootVisual;
                 RadGridView grid = (RadGridView)page.FindName("radGridView");

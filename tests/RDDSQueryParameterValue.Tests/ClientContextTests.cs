@@ -15,12 +15,10 @@ namespace RDDSQueryParameterValue.Tests
         [Fact]
         public void ClientContextLoadsEmployeesOverHttp()
         {
-            Database.Make();
-            DomainServiceHost host = new DomainServiceHost(typeof(RDDSQueryParameterValue.Web.DomainService1), new Uri("http://localhost:18080/"));
-            host.Open();
+            DomainServiceHost host = Database.Serve();
             try
             {
-                ClientDomainService1 context = new ClientDomainService1(new Uri("http://localhost:18080/RDDSQueryParameterValue-Web-DomainService1.svc"));
+                ClientDomainService1 context = new ClientDomainService1(new Uri(Database.Address + "RDDSQueryParameterValue-Web-DomainService1.svc"));
                 EntityQuery<ClientEmployee> query = context.GetEmployeesByTitleQuery(string.Empty);
                 query.Parameters["title"] = "Sales Representative";
                 EntityQuery<ClientEmployee> page = query.Skip(2).Take(2);
