@@ -195,7 +195,8 @@ namespace System.ServiceModel.DomainServices.Client
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        internal IEnumerable EntitySet { get; set; }
+        // The entity set that loaded this entity; none, so empty, before it is loaded.
+        internal IEnumerable EntitySet { get; set; } = new Entity[0];
 
         internal bool IsDeserializing { get; set; }
 
@@ -261,7 +262,7 @@ namespace System.ServiceModel.DomainServices.Client
 
         public IEnumerator<TEntity> GetEnumerator()
         {
-            return (this.parent.EntitySet ?? new TEntity[0]).OfType<TEntity>().Where(this.entityPredicate).GetEnumerator();
+            return this.parent.EntitySet.OfType<TEntity>().Where(this.entityPredicate).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
@@ -288,7 +289,7 @@ namespace System.ServiceModel.DomainServices.Client
         {
             get
             {
-                return this.isSet ? this.entity : (this.parent.EntitySet ?? new TEntity[0]).OfType<TEntity>().FirstOrDefault(this.entityPredicate);
+                return this.isSet ? this.entity : this.parent.EntitySet.OfType<TEntity>().FirstOrDefault(this.entityPredicate);
             }
             set
             {
