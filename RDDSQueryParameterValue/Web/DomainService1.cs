@@ -19,7 +19,7 @@ namespace RDDSQueryParameterValue.Web
         /// Initializes a new instance of the <see cref="DomainService1"/> class.
         /// </summary>
         public DomainService1() : 
-                this((DomainClient)new WebDomainClient<IDomainService1Contract>(new System.Uri("RDDSQueryParameterValue-Web-DomainService1.svc", System.UriKind.Relative)))
+                this(new WebDomainClient<IDomainService1Contract>(new System.Uri("RDDSQueryParameterValue-Web-DomainService1.svc", System.UriKind.Relative)))
         {
         }
 
@@ -27,7 +27,7 @@ namespace RDDSQueryParameterValue.Web
         /// Initializes a new instance of the <see cref="DomainService1"/> class.
         /// </summary>
         public DomainService1(System.Uri serviceUri) : 
-                this((DomainClient)new WebDomainClient<IDomainService1Contract>(serviceUri))
+                this(new WebDomainClient<IDomainService1Contract>(serviceUri))
         {
         }
 
@@ -607,7 +607,7 @@ namespace RDDSQueryParameterValue.Web
         /// </summary>
         private bool FilterEmployee1(Employee entity)
         {
-            return (((Nullable<int>)(entity.ManagerID) == this.EmployeeID));
+            return (entity.ManagerID == this.EmployeeID);
         }
 
         /// <summary>
@@ -615,7 +615,7 @@ namespace RDDSQueryParameterValue.Web
         /// </summary>
         private bool FilterEmployee2(Employee entity)
         {
-            return ((entity.EmployeeID == (Nullable<int>)(this.ManagerID)));
+            return (entity.EmployeeID == this.ManagerID);
         }
 
         /// <summary>
